@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class EnemyA : MonoBehaviour
+{
+    private Animator animator;
+    public GameObject enemysprite;
+    public float speed = 300f;
+    public float speedx = 7;
+    public int point = 1;
+    public int coinpoint = 1;
+    public int gagepoint = 1;
+    public int combopoint = 1;
+    public float lifeTime = 3.0f;
+    void Awake()
+    {
+        animator = enemysprite.GetComponent<Animator>();
+    }
+    public Animator GetAnimator()
+    {
+        return animator;
+    }
+
+    void Start()
+    {
+        GetComponent<Rigidbody2D>().velocity = new Vector2(-speed, 0);
+        Destroy(gameObject, lifeTime);
+    }
+
+    void OnTriggerEnter2D(Collider2D c)
+    {
+        string hitLayerName = LayerMask.LayerToName(c.gameObject.layer);
+        //プレイヤー自身のcolliderに触れたときは何も起こらない
+        if (hitLayerName == "player")
+        {
+            return;
+        }
+        //それ以外は破壊する
+        //加点
+        FindObjectOfType<Score>().AddCoin(coinpoint);
+        FindObjectOfType<Score>().AddPoint(point);
+        FindObjectOfType<Score>().AddGage(gagepoint);
+        FindObjectOfType<Score>().AddCombo(combopoint);
+        int step3 = Random.Range(0, 3);
+        if(step3  == 0)
+        {
+            GetAnimator().SetTrigger("deadcut1");
+            GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);
+        }else if(step3 == 1){
+            GetAnimator().SetTrigger("deadcut2");
+            GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);
+        }else{
+            GetAnimator().SetTrigger("deadcut3");
+            GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+/*
+ * Empty MonoBehaviour; its Start and Update hooks do nothing.
+ */
+using UnityEngine;
+
+public class keytouch : MonoBehaviour
+{
+    
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
