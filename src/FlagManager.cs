@@ -42,6 +42,7 @@ public class FlagManager : MonoBehaviour
     [ContextMenu("ResetFlags")]
     public void ResetFlags()
     {
+        System.Array.Clear(flags, 0, flags.Length);
     }
 
 }

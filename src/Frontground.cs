@@ -7,7 +7,7 @@ public class Frontground : MonoBehaviour
     [SerializeField]
     private string _sortingLayerName = string.Empty;
 
-    private void start()
+    private void Start()
     {
         var mr = GetComponent<MeshRenderer>();
         if (mr != null)

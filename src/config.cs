@@ -151,25 +151,30 @@ public class config : MonoBehaviour
 
     public void toggle_btn1()
     {
+        enemyflag_a = toggle1.isOn;
     }
 
     public void toggle_btn2()
     {
+        enemyflag_b = toggle2.isOn;
     }
 
 
     public void toggle_btn3()
     {
+        enemyflag_c = toggle3.isOn;
     }
 
 
     public void toggle_btn4()
     {
+        enemyflag_d = toggle4.isOn;
     }
 
 
     public void toggle_btn5()
     {
+        enemyflag_e = toggle5.isOn;
     }
 
 
