@@ -280,10 +280,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
 
-        /// <summary>A force over one fixed step of 0.02 s.</summary>
-        public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * 0.02f / mass, velocity.y + force.y * 0.02f / mass);
+        /// <summary>A force over one fixed step of 0.02 s, on a mass of 1.</summary>
+        public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
     }
 
     public class Collider2D : Behaviour { }

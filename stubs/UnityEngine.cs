@@ -41,8 +41,6 @@ namespace UnityEngine
             Engine.Activated(clone);
             return (T)(Object)clone;
         }
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
