@@ -206,6 +206,12 @@ static class Scenes
             ?? (Under(script.gameObject, prefabs) ? null : live.FirstOrDefault(o => Named(o, name) && !Under(o, prefabs)));
     }
 
+    /// <summary>That object, else a new placeholder: inside a prefab it is the prefab's own part.</summary>
+    static GameObject Find(string name, MonoBehaviour script)
+    {
+        return Lookup(name, script) ?? Obj(name, Under(script.gameObject, prefabs) ? script.gameObject : null);
+    }
+
     /// <summary>Fills the serialized fields of every script that the scene's builder left empty.</summary>
     static void WireAll()
     {
@@ -223,7 +229,7 @@ static class Scenes
                 }
                 else if (type == typeof(GameObject))
                 {
-                    f.SetValue(script, Lookup(f.Name, script) ?? Obj(f.Name, Under(script.gameObject, prefabs) ? script.gameObject : null));
+                    f.SetValue(script, Find(f.Name, script));
                 }
                 else if (type.Assembly == typeof(Scenes).Assembly)
                 {
@@ -232,7 +238,7 @@ static class Scenes
                 else if (typeof(Component).IsAssignableFrom(type))
                 {
                     // A part named after another object plus "r" (item_namer, toggle1r) is that object's.
-                    var go = (f.Name.EndsWith("r") ? Lookup(f.Name[..^1], script) : null) ?? Lookup(f.Name, script) ?? Obj(f.Name);
+                    var go = (f.Name.EndsWith("r") ? Lookup(f.Name[..^1], script) : null) ?? Find(f.Name, script);
                     f.SetValue(script, go.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType) ?? go.AddComponent(type));
                 }
             }
