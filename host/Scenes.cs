@@ -23,7 +23,7 @@ static class Scenes
         camera.AddComponent<Animator>();
         camera.AddComponent<ClashCamera>();
         camera.AddComponent<StableAspect>();
-        Obj("GameController").AddComponent<GameController>();
+        var controller = Obj("GameController").AddComponent<GameController>();
         var score = Obj("Score");
         score.AddComponent<Animator>();
         score.AddComponent<Score>();
@@ -93,6 +93,8 @@ static class Scenes
             Obj("toggle" + i + "n", window).SetActive(false);
         }
         window.SetActive(false);
+        // One start button: the title's start, hidden with the settings window and in a run.
+        controller.start = controller.start_btn = window.GetComponent<config>().start_btn = Obj("start");
 
         var master = Obj("boss");
         master.layer = Layer("boss");
@@ -105,13 +107,16 @@ static class Scenes
         script.lance = Prefab<bosslance>("lance", "lance");
         master.SetActive(false);
 
-        var enemies = new[] { Enemy<ZombiA>("enemy_zombiA"), Enemy<EnemyA>("enemy_zombiA"), Enemy<dogA>("enemy_dogA"), Enemy<Enemy>("Default") };
+        // ZombiC is a ZombiA that survives its first hit.
+        var zombiC = Enemy<ZombiA>("enemy_zombiA", "ZombiC");
+        zombiC.GetComponent<ZombiA>().life = 2;
+        var enemies = new[] { Enemy<ZombiA>("enemy_zombiA"), zombiC, Enemy<dogA>("enemy_dogA"), Enemy<EnemyA>("enemy_zombiA"), Enemy<Enemy>("Default") };
         for (int i = 1; i <= 5; i++)
         {
             var generator = Obj(i == 1 ? "enemygenerator" : "enemygenerator" + i).AddComponent<EnemyGenerator>();
-            generator.enemy1 = enemies[(3 * i - 3) % 4];
-            generator.enemy2 = enemies[(3 * i - 2) % 4];
-            generator.enemy3 = enemies[(3 * i - 1) % 4];
+            generator.enemy1 = enemies[(3 * i - 3) % 5];
+            generator.enemy2 = enemies[(3 * i - 2) % 5];
+            generator.enemy3 = enemies[(3 * i - 1) % 5];
             generator.arrivaltext = i == 1 ? 0 : 1;
             generator.gameObject.SetActive(i == 1);
         }
@@ -146,6 +151,9 @@ static class Scenes
     static change Dresser(GameObject look)
     {
         Obj("wink", look).AddComponent<Animator>();
+        // The normal legs and their shadow show; change.cs switches on one of the others by the look.
+        foreach (var name in new[] { "legL", "legR", "shadow" }) Obj(name, look);
+        foreach (var name in new[] { "snake", "spider", "octpus", "bird", "horse", "shadow2" }) Obj(name, look).SetActive(false);
         return look.AddComponent<change>();
     }
 
@@ -166,9 +174,9 @@ static class Scenes
         return template;
     }
 
-    static GameObject Enemy<T>(string layer) where T : MonoBehaviour
+    static GameObject Enemy<T>(string layer, string name = null) where T : MonoBehaviour
     {
-        var template = Obj(typeof(T).Name, prefabs);
+        var template = Obj(name ?? typeof(T).Name, prefabs);
         template.layer = Layer(layer);
         template.AddComponent<Rigidbody2D>();
         template.AddComponent<T>();

@@ -22,15 +22,18 @@ public class JobTests : GameTest
         PlayerPrefs.SetInt("coin", 50);
         PlayerPrefs.SetInt("highScore", 7);
         PlayerPrefs.SetInt("hf", 3);
-        PlayerPrefs.SetInt("gf", 19);
         Boot();
         Assert.True(Shown("start") && Shown("dress") && Shown("gacha_btn") && Shown("rank"));
         Assert.False(Shown("bar") || Shown("nscore") || Shown("combo") || Shown("stop_btn") || Shown("playerattack_btn") || Shown("enemygenerator"));
         Assert.Equal("50G", Text("cointext"));
         Assert.Equal("TOP:7", Text("highScoreText"));
         Assert.Equal("head[3]", Get<SpriteRenderer>("headSprite").sprite.name);
-        Assert.True(Shown("horse"));
-        Assert.False(Shown("legL"));
+        Assert.True(Shown("legL") && Shown("shadow"));
+        Assert.DoesNotContain(new[] { "snake", "spider", "octpus", "bird", "horse", "shadow2" }, Shown);
+        PlayerPrefs.SetInt("gf", 19);
+        Run("send GameController Reload", "frames 2");
+        Assert.True(Shown("horse") && Shown("shadow2"));
+        Assert.False(Shown("legL") || Shown("shadow"));
     }
 
     [Fact]
@@ -255,7 +258,7 @@ public class JobTests : GameTest
         Boot();
         Run("send GameController config_btn");
         Assert.True(Shown("config_window"));
-        Assert.False(Shown("start_btn") || Shown("gacha_btn") || Shown("rank") || Shown("dress") || Shown("coin"));
+        Assert.False(Shown("start") || Shown("gacha_btn") || Shown("rank") || Shown("dress") || Shown("coin"));
         Assert.False(Get<Toggle>("toggle1").interactable);
         Assert.True(Shown("toggle1n") && !Shown("toggle1y"));
         var settings = Get<config>("config_window");
@@ -267,7 +270,7 @@ public class JobTests : GameTest
         Run("send config_window flag_ok");
         Assert.Equal((0, 1, 0), (PlayerPrefs.GetInt("ENEMYFLAG1"), PlayerPrefs.GetInt("ENEMYFLAG2"), PlayerPrefs.GetInt("ENEMYFLAG3")));
         Assert.False(Shown("config_window"));
-        Assert.True(Shown("start_btn") && Shown("gacha_btn") && Shown("rank") && Shown("dress") && Shown("coin"));
+        Assert.True(Shown("start") && Shown("gacha_btn") && Shown("rank") && Shown("dress") && Shown("coin"));
     }
 
     [Fact]

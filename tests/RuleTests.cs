@@ -150,13 +150,12 @@ public class RuleTests : GameTest
         PlayerPrefs.SetInt("at", 2);
         Boot();
         Run("send GameController GameStart");
-        var zombie = Spawn("ZombiA");
-        zombie.GetComponent<ZombiA>().life = 2;
+        var zombie = Spawn("ZombiC");
         var triggers = zombie.transform.Find("enemysprite").GetComponent<Animator>().triggers;
         var body = zombie.GetComponent<Rigidbody2D>();
-        Run("hit ZombiA(Clone) player", "hit ZombiA(Clone) boss");
+        Run("hit ZombiC(Clone) player", "hit ZombiC(Clone) boss");
         Assert.Empty(triggers);
-        Run("hit ZombiA(Clone) attackline1", "hit ZombiA(Clone) lance", "hit ZombiA(Clone) weapon", "frames 1");
+        Run("hit ZombiC(Clone) attackline1", "hit ZombiC(Clone) lance", "hit ZombiC(Clone) weapon", "frames 1");
         Assert.Equal(new[] { "zombiA_attack", "dead_lance", "zombiC_damage" }, triggers);
         Assert.Equal(17f, body.velocity.x);
         Assert.Equal("0", Text("scoreText"));
@@ -164,7 +163,7 @@ public class RuleTests : GameTest
         Assert.Equal(8f, body.velocity.x);
         Run("frames 7");
         Assert.Equal(-8f, body.velocity.x);
-        Run("hit ZombiA(Clone) weapon", "frames 1");
+        Run("hit ZombiC(Clone) weapon", "frames 1");
         Assert.StartsWith("dead_smash", triggers[3]);
         Assert.Equal("1", Text("scoreText"));
     }
