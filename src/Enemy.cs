@@ -7,6 +7,7 @@ public class Enemy : MonoBehaviour
     public float speed = 300f;
     public int point = 1;
     public float lifeTime = 3.0f;
+    private bool dead;
     void Awake()
     {
         animator = enemysprite.GetComponent<Animator>();
@@ -30,6 +31,12 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
+        //既に倒されていたら何もしない
+        if (dead)
+        {
+            return;
+        }
+        dead = true;
         //加点
         FindObjectOfType<Score>().AddPoint(point);
         GetAnimator().SetTrigger("enemydead");

@@ -11,6 +11,7 @@ public class EnemyA : MonoBehaviour
     public int gagepoint = 1;
     public int combopoint = 1;
     public float lifeTime = 3.0f;
+    private bool dead;
     void Awake()
     {
         animator = enemysprite.GetComponent<Animator>();
@@ -34,6 +35,12 @@ public class EnemyA : MonoBehaviour
         {
             return;
         }
+        //既に倒されていたら何もしない
+        if (dead)
+        {
+            return;
+        }
+        dead = true;
         //それ以外は破壊する
         //加点
         FindObjectOfType<Score>().AddCoin(coinpoint);

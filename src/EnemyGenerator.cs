@@ -38,6 +38,7 @@ public class EnemyGenerator : MonoBehaviour
     {
         min = 0.05f;
         max = 0.1f;
+        CancelInvoke("generator");
         generator();
     }
 

@@ -1,5 +1,5 @@
 /*
- * Activates its own game object through a public SetActive method; Start does nothing.
+ * Shows or hides its own game object through a public SetActive method; Start does nothing.
  */
 using UnityEngine;
 
@@ -14,7 +14,7 @@ public class Rank : MonoBehaviour
 
     public void SetActive(bool active)
     {
-        gameObject.SetActive(true);
+        gameObject.SetActive(active);
     }
 
     

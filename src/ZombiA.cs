@@ -105,6 +105,11 @@ public class ZombiA : MonoBehaviour
 
         //敵の体力を減らす
         life = life - 1;
+        //既に倒されていたら何もしない
+        if (life < 0)
+        {
+            return;
+        }
         //体力が生きていたら
         if (life >= 1)
         {

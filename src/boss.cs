@@ -58,7 +58,7 @@ public class boss : MonoBehaviour
         {
             GetAnimator().SetTrigger("boss_damage");
         }
-        else
+        else if (life == 0)
         {
             stop = true;
             FlagSS = true;

@@ -1908,11 +1908,11 @@ public class change : MonoBehaviour
 
     public void initialization()
     {
-        int h = PlayerPrefs.GetInt("hf");
-        int w = PlayerPrefs.GetInt("wf");
-        int d = PlayerPrefs.GetInt("df");
-        int g = PlayerPrefs.GetInt("gf");
-        int s = PlayerPrefs.GetInt("sf");
+        h = PlayerPrefs.GetInt("hf");
+        w = PlayerPrefs.GetInt("wf");
+        d = PlayerPrefs.GetInt("df");
+        g = PlayerPrefs.GetInt("gf");
+        s = PlayerPrefs.GetInt("sf");
 
         headSprite.sprite = head[h];
         hairRSprite.sprite = hairR[h];
@@ -1933,6 +1933,13 @@ public class change : MonoBehaviour
         westSprite.sprite = west[g];
 
 
+        legL.SetActive(true);
+        legR.SetActive(true);
+        horse.SetActive(false);
+        bird.SetActive(false);
+        octpus.SetActive(false);
+        spider.SetActive(false);
+        snake.SetActive(false);
 
         if (g == 19)
         {//馬

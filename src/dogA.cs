@@ -10,6 +10,7 @@ public class dogA : MonoBehaviour
     public int gagepoint = 1;
     public int combopoint = 1;
     public float lifeTime = 3.0f;
+    private bool dead;
     void Awake()
     {
         animator = enemysprite.GetComponent<Animator>();
@@ -39,6 +40,12 @@ public class dogA : MonoBehaviour
             GetAnimator().SetTrigger("dogA_attack");
             return;
         }
+        //既に倒されていたら何もしない
+        if (dead)
+        {
+            return;
+        }
+        dead = true;
         //それ以外は破壊する
         //加点
         FindObjectOfType<Score>().AddPoint(point);

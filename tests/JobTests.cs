@@ -88,6 +88,7 @@ public class JobTests : GameTest
     [Fact]
     public void WeaponHit_KillsAnEnemy_AndRaisesScoreComboAndGauge()
     {
+        PlayerPrefs.SetInt("ENEMYFLAG1", 1);
         Boot();
         Run("send GameController GameStart");
         var zombie = Spawn("ZombiA");
@@ -96,6 +97,16 @@ public class JobTests : GameTest
         Assert.Equal("1combo", Text("combotext"));
         Assert.Equal("1%", Text("gagetext"));
         Assert.Contains(zombie.transform.Find("enemysprite").GetComponent<Animator>().triggers, t => t.StartsWith("dead_knock"));
+        // A dying enemy hit again is not killed again.
+        Run("hit ZombiA(Clone) weapon", "frames 1");
+        Assert.Equal("1", Text("scoreText"));
+        int score = 1;
+        foreach (var (kind, generator) in new[] { ("dogA", "enemygenerator"), ("EnemyA", "enemygenerator2"), ("Enemy", "enemygenerator2") })
+        {
+            Spawn(kind, generator);
+            Run("hit " + kind + "(Clone) weapon", "hit " + kind + "(Clone) weapon", "frames 1");
+            Assert.Equal((++score).ToString(), Text("scoreText"));
+        }
     }
 
     [Fact]
@@ -292,7 +303,7 @@ public class JobTests : GameTest
         Assert.Equal(new[] { "lance_dead" }, Get<Animator>("lance(Clone)").triggers);
         var master = Get<boss>("boss");
         master.life = 2;
-        Run("hit boss attackline1", "hit boss weapon", "hit boss weapon", "frames 1");
+        Run("hit boss attackline1", "hit boss weapon", "hit boss weapon", "hit boss weapon", "frames 1");
         Assert.Contains("boss_damage", Triggers("bosssprite"));
         Assert.Contains("boss_dead", Triggers("bosssprite"));
         Assert.True(master.FlagSS);
@@ -383,6 +394,9 @@ public class JobTests : GameTest
         Assert.Equal("Play", Scene);
         Assert.Equal((19, 16, 2), (PlayerPrefs.GetInt("hf"), PlayerPrefs.GetInt("wf"), PlayerPrefs.GetInt("at")));
         Assert.Equal("head[19]", Get<SpriteRenderer>("headSprite").sprite.name);
+        // initialization puts back the saved look, which OK then keeps.
+        Run("send GameController dresserbutton", "frames 2", "send change HeadChangeF", "send change initialization", "send change okbutton");
+        Assert.Equal(19, PlayerPrefs.GetInt("hf"));
     }
 
     [Fact]
