@@ -6,8 +6,8 @@ public class BarCtrl : MonoBehaviour
     Slider _Slider;
     public Score score;
 
-    // 体力
-    float _hp;
+    // スライダーの値 0.0f - 1.0f
+    float _value;
 
 
     // Start is called before the first frame update
@@ -19,14 +19,14 @@ public class BarCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        _hp = score.gage / 100f;
+        _value = score.gage / 100f;
 
 
-        if(_hp > 1)
+        if(_value > 1)
         {
-            _hp = 0;
+            _value = 0;
         }
 
-        _Slider.value = _hp;
+        _Slider.value = _value;
     }
 }

@@ -26,10 +26,10 @@ public class EnemyGenerator : MonoBehaviour
     void generator()
     {
         if(stop){return;}
-        var euo = Random.Range(0,3);
-        if(euo == 0){Instantiate(enemy3, new Vector3(10f, -0.8f, 0f), Quaternion.identity);}
-        if(euo == 1){Instantiate(enemy2, new Vector3(10f, -1.2f, 0f), Quaternion.identity);}
-        if(euo == 2){Instantiate(enemy1, new Vector3(10f, -2f, 0f), Quaternion.identity);}
+        var enemynum = Random.Range(0,3);
+        if(enemynum == 0){Instantiate(enemy3, new Vector3(10f, -0.8f, 0f), Quaternion.identity);}
+        if(enemynum == 1){Instantiate(enemy2, new Vector3(10f, -1.2f, 0f), Quaternion.identity);}
+        if(enemynum == 2){Instantiate(enemy1, new Vector3(10f, -2f, 0f), Quaternion.identity);}
 
         enabled = true;
     }

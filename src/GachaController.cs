@@ -249,11 +249,11 @@ public class GachaController : MonoBehaviour
         coin = PlayerPrefs.GetInt(CoinKey, 0);
         if (coin <= 29)
         {
-            ReadyN();
+            ReadyNG();
         }
         if(coin >= 30)
         {
-            ReadyO();
+            ReadyOK();
         }
     }
 
@@ -1249,13 +1249,13 @@ public class GachaController : MonoBehaviour
         GetAnimator().SetTrigger("open");
     }
 
-    private void ReadyO()
+    private void ReadyOK()
     {
         GachaOK_btn.SetActive(true);
         GachaNG_btn.SetActive(false);
     }
 
-    private void ReadyN()
+    private void ReadyNG()
     {
         GachaNG_btn.SetActive(true);
         GachaOK_btn.SetActive(false);

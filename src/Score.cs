@@ -17,7 +17,7 @@ public class Score : MonoBehaviour
     /// Running total saved under z_count; Save adds the run's score to it.
     /// </summary>
     int zombie_count;
-    float _hp;
+    float _value;
     private Animator animator;
     Slider _Slider;
     public Text scoreText;
@@ -126,13 +126,13 @@ public class Score : MonoBehaviour
       
        // Maps a gauge of 0 to 100 onto a slider value of 0 to 1. Anything above 100 shows as empty
        // until GameController resets the gauge: 104 gives 1.04, which is shown as 0.
-       _hp = gage /100f;
+       _value = gage /100f;
 
-       if(_hp> 1f){
-           _hp = 0;
+       if(_value> 1f){
+           _value = 0;
        }
 
-       _Slider.value = _hp;
+       _Slider.value = _value;
 
        
 

@@ -139,10 +139,10 @@ public class ZombiA : MonoBehaviour
         //プレイヤーのコンボゲージポイント加算
         FindObjectOfType<Score>().AddCombo(combopoint);
         //敵が死ぬときのアニメーション（2段階）が3パターンありそれをシャッフルする
-        int randam = Random.Range(0, 3);
+        int deadnum = Random.Range(0, 3);
         // The roll of 0 to 2 picks the trigger suffix. For example, attack_type 1 with roll 2
         // fires dead_cut3.
-        if (randam == 0)
+        if (deadnum == 0)
         {
             switch (attack_type)
             {
@@ -158,7 +158,7 @@ public class ZombiA : MonoBehaviour
             }
             GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);
         }
-        else if (randam == 1)
+        else if (deadnum == 1)
         {
             switch (attack_type)
             {

@@ -51,13 +51,13 @@ public class dogA : MonoBehaviour
         FindObjectOfType<Score>().AddPoint(point);
         FindObjectOfType<Score>().AddGage(gagepoint);
         FindObjectOfType<Score>().AddCombo(combopoint);
-        int step3 = Random.Range(0, 3);
-        if (step3 == 0)
+        int deadnum = Random.Range(0, 3);
+        if (deadnum == 0)
         {
             GetAnimator().SetTrigger("dead_cut1");
             GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);
         }
-        else if (step3 == 1)
+        else if (deadnum == 1)
         {
             GetAnimator().SetTrigger("dead_cut1");
             GetComponent<Rigidbody2D>().velocity = new Vector2(-speedx, 0);

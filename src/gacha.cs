@@ -23,15 +23,15 @@ public class gacha : MonoBehaviour
 
     public void playgacha()
     {
-        int si = UnityEngine.Random.Range(0, 10);
-        if (FlagManager.Instance.flags[si] == true)
+        int item_no = UnityEngine.Random.Range(0, 10);
+        if (FlagManager.Instance.flags[item_no] == true)
         {
-            Debug.Log(si + "番目のアイテムはGET済み");
+            Debug.Log(item_no + "番目のアイテムはGET済み");
         }
         else
         {
-            FlagManager.Instance.flags[si] = true;
-            Debug.Log(si + "番目のアイテムGET!");
+            FlagManager.Instance.flags[item_no] = true;
+            Debug.Log(item_no + "番目のアイテムGET!");
         }
     }
 }
