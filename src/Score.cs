@@ -371,7 +371,6 @@ public class Score : MonoBehaviour
         coin = PlayerPrefs.GetInt(CoinKey, 0); 
         int get_point = Random.Range(30,100);
         coin = coin + get_point;
-        int reget_point = get_point;
 
         PlayerPrefs.SetInt(CoinKey, coin);
 
@@ -379,7 +378,7 @@ public class Score : MonoBehaviour
 
         CoinGet_eff.SetActive(true);
 
-        CoinGet.text = reget_point.ToString() + "G GET!";
+        CoinGet.text = get_point.ToString() + "G GET!";
 
         CoinGet_image.SendMessage("arrival");
 

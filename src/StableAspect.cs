@@ -30,7 +30,7 @@ public class StableAspect : MonoBehaviour
     private Rect calcAspect(float width, float height)
     {
         float targetAspect = width / height;
-        float windowAspect = (float)Screen.width / (float)Screen.height;
+        float windowAspect = (float)Screen.width / Screen.height;
         // This is the screen aspect divided by the target aspect, and a value below 1 means the
         // screen is relatively taller. For example, a 1024x768 screen gives 1.333 / 1.775 ≈ 0.751,
         // so the rect gets y ≈ 0.124 and height ≈ 0.751, with equal bars above and below.

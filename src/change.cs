@@ -1203,11 +1203,9 @@ public class change : MonoBehaviour
 
     public void LegChangeTrue()
     {
-        bool flag1 = true;
-        bool flag2 = false;
         leg_flag = true;
 
-        if (leg_select_flag == flag2)
+        if (!leg_select_flag)
         {
 
             if (g == 19)
@@ -1307,7 +1305,7 @@ public class change : MonoBehaviour
 
 
         }
-        else if (leg_select_flag == flag1)
+        else if (leg_select_flag)
         {
             if (g == 19)
             {//馬
@@ -1416,10 +1414,8 @@ public class change : MonoBehaviour
 
     public void LegChangeFalse()
     {
-        bool flag1 = true;
-        bool flag2 = false;
         leg_flag = false;
-        if (leg_select_flag == flag2)
+        if (!leg_select_flag)
         {
             if (g == 19)
             {//馬
@@ -1516,7 +1512,7 @@ public class change : MonoBehaviour
                 westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
             }
         }
-        else if (leg_select_flag == flag1)
+        else if (leg_select_flag)
         {
             if (g == 19)
             {//馬
