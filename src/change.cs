@@ -388,9 +388,9 @@ public class change : MonoBehaviour
     {
         head_flag = true;
 
-        headSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        hairRSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        hairLSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        headSprite.color = new Color32(255, 255, 255, 255);
+        hairRSprite.color = new Color32(255, 255, 255, 255);
+        hairLSprite.color = new Color32(255, 255, 255, 255);
 
         headSprite.sprite = head[h];
         hairRSprite.sprite = hairR[h];
@@ -402,9 +402,9 @@ public class change : MonoBehaviour
     {
         head_flag = false;
 
-        headSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        hairRSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        hairLSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+        headSprite.color = new Color32(0, 0, 0, 255);
+        hairRSprite.color = new Color32(0, 0, 0, 255);
+        hairLSprite.color = new Color32(0, 0, 0, 255);
 
         headSprite.sprite = head[h];
         hairRSprite.sprite = hairR[h];
@@ -671,7 +671,7 @@ public class change : MonoBehaviour
     public void WeaponChangeTrue()
     {
         weapon_flag = true;
-        WeaponSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        WeaponSprite.color = new Color32(255, 255, 255, 255);
 
 
         WeaponSprite.sprite = weapon[w];
@@ -683,7 +683,7 @@ public class change : MonoBehaviour
     public void WeaponChangeFalse()
     {
         weapon_flag = false;
-        WeaponSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+        WeaponSprite.color = new Color32(0, 0, 0, 255);
         WeaponSprite.sprite = weapon[w];
 
 
@@ -930,10 +930,10 @@ public class change : MonoBehaviour
     public void ArmChangeTrue()
     {
         arm_flag = true;
-        armL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        armL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        armR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        armR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        armL1Sprite.color = new Color32(255, 255, 255, 255);
+        armL2Sprite.color = new Color32(255, 255, 255, 255);
+        armR1Sprite.color = new Color32(255, 255, 255, 255);
+        armR2Sprite.color = new Color32(255, 255, 255, 255);
 
         armL1Sprite.sprite = armL1[s];
         armL2Sprite.sprite = armL2[s];
@@ -945,10 +945,10 @@ public class change : MonoBehaviour
     public void ArmChangeFalse()
     {
         arm_flag = false;
-        armL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        armL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        armR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        armR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+        armL1Sprite.color = new Color32(0, 0, 0, 255);
+        armL2Sprite.color = new Color32(0, 0, 0, 255);
+        armR1Sprite.color = new Color32(0, 0, 0, 255);
+        armR2Sprite.color = new Color32(0, 0, 0, 255);
 
         armL1Sprite.sprite = armL1[s];
         armL2Sprite.sprite = armL2[s];
@@ -1215,17 +1215,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 horse.SetActive(true);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse08Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse09Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse10Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                horse01Sprite.color = new Color32(255, 255, 255, 255);
+                horse02Sprite.color = new Color32(255, 255, 255, 255);
+                horse03Sprite.color = new Color32(255, 255, 255, 255);
+                horse04Sprite.color = new Color32(255, 255, 255, 255);
+                horse05Sprite.color = new Color32(255, 255, 255, 255);
+                horse06Sprite.color = new Color32(255, 255, 255, 255);
+                horse07Sprite.color = new Color32(255, 255, 255, 255);
+                horse08Sprite.color = new Color32(255, 255, 255, 255);
+                horse09Sprite.color = new Color32(255, 255, 255, 255);
+                horse10Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 18)
             {//鳥
@@ -1233,13 +1233,13 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 horse.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                bird01Sprite.color = new Color32(255, 255, 255, 255);
+                bird02Sprite.color = new Color32(255, 255, 255, 255);
+                bird03Sprite.color = new Color32(255, 255, 255, 255);
+                bird04Sprite.color = new Color32(255, 255, 255, 255);
+                bird05Sprite.color = new Color32(255, 255, 255, 255);
+                bird06Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 17)
             {//スキュラ
@@ -1247,14 +1247,14 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 bird.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                scylla01Sprite.color = new Color32(255, 255, 255, 255);
+                scylla02Sprite.color = new Color32(255, 255, 255, 255);
+                scylla03Sprite.color = new Color32(255, 255, 255, 255);
+                scylla04Sprite.color = new Color32(255, 255, 255, 255);
+                scylla05Sprite.color = new Color32(255, 255, 255, 255);
+                scylla06Sprite.color = new Color32(255, 255, 255, 255);
+                scylla07Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 16)
             {//クモ
@@ -1262,17 +1262,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 octpus.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider08Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider09Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider10Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                spider01Sprite.color = new Color32(255, 255, 255, 255);
+                spider02Sprite.color = new Color32(255, 255, 255, 255);
+                spider03Sprite.color = new Color32(255, 255, 255, 255);
+                spider04Sprite.color = new Color32(255, 255, 255, 255);
+                spider05Sprite.color = new Color32(255, 255, 255, 255);
+                spider06Sprite.color = new Color32(255, 255, 255, 255);
+                spider07Sprite.color = new Color32(255, 255, 255, 255);
+                spider08Sprite.color = new Color32(255, 255, 255, 255);
+                spider09Sprite.color = new Color32(255, 255, 255, 255);
+                spider10Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 15)
             {//ヘビ
@@ -1280,11 +1280,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 spider.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                snake01Sprite.color = new Color32(255, 255, 255, 255);
+                snake02Sprite.color = new Color32(255, 255, 255, 255);
+                snake03Sprite.color = new Color32(255, 255, 255, 255);
+                snake04Sprite.color = new Color32(255, 255, 255, 255);
             }
             else
             {
@@ -1293,11 +1293,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 snake.SetActive(false);
-                legL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                legL1Sprite.color = new Color32(255, 255, 255, 255);
+                legL2Sprite.color = new Color32(255, 255, 255, 255);
+                legR1Sprite.color = new Color32(255, 255, 255, 255);
+                legR2Sprite.color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
             }
 
 
@@ -1313,17 +1313,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 bird.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse08Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse09Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                horse10Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                horse01Sprite.color = new Color32(255, 255, 255, 255);
+                horse02Sprite.color = new Color32(255, 255, 255, 255);
+                horse03Sprite.color = new Color32(255, 255, 255, 255);
+                horse04Sprite.color = new Color32(255, 255, 255, 255);
+                horse05Sprite.color = new Color32(255, 255, 255, 255);
+                horse06Sprite.color = new Color32(255, 255, 255, 255);
+                horse07Sprite.color = new Color32(255, 255, 255, 255);
+                horse08Sprite.color = new Color32(255, 255, 255, 255);
+                horse09Sprite.color = new Color32(255, 255, 255, 255);
+                horse10Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 18)
             {//鳥
@@ -1331,13 +1331,13 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 octpus.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                bird06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                bird01Sprite.color = new Color32(255, 255, 255, 255);
+                bird02Sprite.color = new Color32(255, 255, 255, 255);
+                bird03Sprite.color = new Color32(255, 255, 255, 255);
+                bird04Sprite.color = new Color32(255, 255, 255, 255);
+                bird05Sprite.color = new Color32(255, 255, 255, 255);
+                bird06Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 17)
             {//スキュラ
@@ -1345,14 +1345,14 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 spider.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                scylla07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                scylla01Sprite.color = new Color32(255, 255, 255, 255);
+                scylla02Sprite.color = new Color32(255, 255, 255, 255);
+                scylla03Sprite.color = new Color32(255, 255, 255, 255);
+                scylla04Sprite.color = new Color32(255, 255, 255, 255);
+                scylla05Sprite.color = new Color32(255, 255, 255, 255);
+                scylla06Sprite.color = new Color32(255, 255, 255, 255);
+                scylla07Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 16)
             {//クモ
@@ -1360,17 +1360,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 snake.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider05Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider06Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider07Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider08Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider09Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                spider10Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                spider01Sprite.color = new Color32(255, 255, 255, 255);
+                spider02Sprite.color = new Color32(255, 255, 255, 255);
+                spider03Sprite.color = new Color32(255, 255, 255, 255);
+                spider04Sprite.color = new Color32(255, 255, 255, 255);
+                spider05Sprite.color = new Color32(255, 255, 255, 255);
+                spider06Sprite.color = new Color32(255, 255, 255, 255);
+                spider07Sprite.color = new Color32(255, 255, 255, 255);
+                spider08Sprite.color = new Color32(255, 255, 255, 255);
+                spider09Sprite.color = new Color32(255, 255, 255, 255);
+                spider10Sprite.color = new Color32(255, 255, 255, 255);
             }
             else if (g == 15)
             {//ヘビ
@@ -1379,11 +1379,11 @@ public class change : MonoBehaviour
                 shadow2.SetActive(true);
                 legL.SetActive(false);
                 legR.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake01Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake02Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake03Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                snake04Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
+                snake01Sprite.color = new Color32(255, 255, 255, 255);
+                snake02Sprite.color = new Color32(255, 255, 255, 255);
+                snake03Sprite.color = new Color32(255, 255, 255, 255);
+                snake04Sprite.color = new Color32(255, 255, 255, 255);
             }
             else
             {
@@ -1392,11 +1392,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 horse.SetActive(false);
-                legL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                legR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+                legL1Sprite.color = new Color32(255, 255, 255, 255);
+                legL2Sprite.color = new Color32(255, 255, 255, 255);
+                legR1Sprite.color = new Color32(255, 255, 255, 255);
+                legR2Sprite.color = new Color32(255, 255, 255, 255);
+                westSprite.color = new Color32(255, 255, 255, 255);
             }
 
         }
@@ -1424,17 +1424,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 horse.SetActive(true);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse08Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse09Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse10Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                horse01Sprite.color = new Color32(0, 0, 0, 255);
+                horse02Sprite.color = new Color32(0, 0, 0, 255);
+                horse03Sprite.color = new Color32(0, 0, 0, 255);
+                horse04Sprite.color = new Color32(0, 0, 0, 255);
+                horse05Sprite.color = new Color32(0, 0, 0, 255);
+                horse06Sprite.color = new Color32(0, 0, 0, 255);
+                horse07Sprite.color = new Color32(0, 0, 0, 255);
+                horse08Sprite.color = new Color32(0, 0, 0, 255);
+                horse09Sprite.color = new Color32(0, 0, 0, 255);
+                horse10Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 18)
             {//鳥
@@ -1442,13 +1442,13 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 horse.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                bird01Sprite.color = new Color32(0, 0, 0, 255);
+                bird02Sprite.color = new Color32(0, 0, 0, 255);
+                bird03Sprite.color = new Color32(0, 0, 0, 255);
+                bird04Sprite.color = new Color32(0, 0, 0, 255);
+                bird05Sprite.color = new Color32(0, 0, 0, 255);
+                bird06Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 17)
             {//スキュラ
@@ -1456,14 +1456,14 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 bird.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                scylla01Sprite.color = new Color32(0, 0, 0, 255);
+                scylla02Sprite.color = new Color32(0, 0, 0, 255);
+                scylla03Sprite.color = new Color32(0, 0, 0, 255);
+                scylla04Sprite.color = new Color32(0, 0, 0, 255);
+                scylla05Sprite.color = new Color32(0, 0, 0, 255);
+                scylla06Sprite.color = new Color32(0, 0, 0, 255);
+                scylla07Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 16)
             {//クモ
@@ -1471,17 +1471,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 octpus.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider08Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider09Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider10Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                spider01Sprite.color = new Color32(0, 0, 0, 255);
+                spider02Sprite.color = new Color32(0, 0, 0, 255);
+                spider03Sprite.color = new Color32(0, 0, 0, 255);
+                spider04Sprite.color = new Color32(0, 0, 0, 255);
+                spider05Sprite.color = new Color32(0, 0, 0, 255);
+                spider06Sprite.color = new Color32(0, 0, 0, 255);
+                spider07Sprite.color = new Color32(0, 0, 0, 255);
+                spider08Sprite.color = new Color32(0, 0, 0, 255);
+                spider09Sprite.color = new Color32(0, 0, 0, 255);
+                spider10Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 15)
             {//ヘビ
@@ -1489,11 +1489,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 spider.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                snake01Sprite.color = new Color32(0, 0, 0, 255);
+                snake02Sprite.color = new Color32(0, 0, 0, 255);
+                snake03Sprite.color = new Color32(0, 0, 0, 255);
+                snake04Sprite.color = new Color32(0, 0, 0, 255);
             }
 
 
@@ -1505,11 +1505,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 snake.SetActive(false);
-                legL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                legL1Sprite.color = new Color32(0, 0, 0, 255);
+                legL2Sprite.color = new Color32(0, 0, 0, 255);
+                legR1Sprite.color = new Color32(0, 0, 0, 255);
+                legR2Sprite.color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
             }
         }
         else if (leg_select_flag)
@@ -1520,17 +1520,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 bird.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse08Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse09Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                horse10Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                horse01Sprite.color = new Color32(0, 0, 0, 255);
+                horse02Sprite.color = new Color32(0, 0, 0, 255);
+                horse03Sprite.color = new Color32(0, 0, 0, 255);
+                horse04Sprite.color = new Color32(0, 0, 0, 255);
+                horse05Sprite.color = new Color32(0, 0, 0, 255);
+                horse06Sprite.color = new Color32(0, 0, 0, 255);
+                horse07Sprite.color = new Color32(0, 0, 0, 255);
+                horse08Sprite.color = new Color32(0, 0, 0, 255);
+                horse09Sprite.color = new Color32(0, 0, 0, 255);
+                horse10Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 18)
             {//鳥
@@ -1538,13 +1538,13 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 octpus.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                bird06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                bird01Sprite.color = new Color32(0, 0, 0, 255);
+                bird02Sprite.color = new Color32(0, 0, 0, 255);
+                bird03Sprite.color = new Color32(0, 0, 0, 255);
+                bird04Sprite.color = new Color32(0, 0, 0, 255);
+                bird05Sprite.color = new Color32(0, 0, 0, 255);
+                bird06Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 17)
             {//スキュラ
@@ -1552,14 +1552,14 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 spider.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                scylla07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                scylla01Sprite.color = new Color32(0, 0, 0, 255);
+                scylla02Sprite.color = new Color32(0, 0, 0, 255);
+                scylla03Sprite.color = new Color32(0, 0, 0, 255);
+                scylla04Sprite.color = new Color32(0, 0, 0, 255);
+                scylla05Sprite.color = new Color32(0, 0, 0, 255);
+                scylla06Sprite.color = new Color32(0, 0, 0, 255);
+                scylla07Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 16)
             {//クモ
@@ -1567,17 +1567,17 @@ public class change : MonoBehaviour
                 shadow.SetActive(false);
                 shadow2.SetActive(true);
                 snake.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider05Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider06Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider07Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider08Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider09Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                spider10Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                spider01Sprite.color = new Color32(0, 0, 0, 255);
+                spider02Sprite.color = new Color32(0, 0, 0, 255);
+                spider03Sprite.color = new Color32(0, 0, 0, 255);
+                spider04Sprite.color = new Color32(0, 0, 0, 255);
+                spider05Sprite.color = new Color32(0, 0, 0, 255);
+                spider06Sprite.color = new Color32(0, 0, 0, 255);
+                spider07Sprite.color = new Color32(0, 0, 0, 255);
+                spider08Sprite.color = new Color32(0, 0, 0, 255);
+                spider09Sprite.color = new Color32(0, 0, 0, 255);
+                spider10Sprite.color = new Color32(0, 0, 0, 255);
             }
             else if (g == 15)
             {//ヘビ
@@ -1586,11 +1586,11 @@ public class change : MonoBehaviour
                 shadow2.SetActive(true);
                 legL.SetActive(false);
                 legR.SetActive(false);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake01Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake02Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake03Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                snake04Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
+                snake01Sprite.color = new Color32(0, 0, 0, 255);
+                snake02Sprite.color = new Color32(0, 0, 0, 255);
+                snake03Sprite.color = new Color32(0, 0, 0, 255);
+                snake04Sprite.color = new Color32(0, 0, 0, 255);
             }
 
             else
@@ -1600,11 +1600,11 @@ public class change : MonoBehaviour
                 shadow.SetActive(true);
                 shadow2.SetActive(false);
                 horse.SetActive(false);
-                legL1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legL2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legR1Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                legR2Sprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-                westSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+                legL1Sprite.color = new Color32(0, 0, 0, 255);
+                legL2Sprite.color = new Color32(0, 0, 0, 255);
+                legR1Sprite.color = new Color32(0, 0, 0, 255);
+                legR2Sprite.color = new Color32(0, 0, 0, 255);
+                westSprite.color = new Color32(0, 0, 0, 255);
             }
         }
         legL1Sprite.sprite = legL1[g];
@@ -1854,10 +1854,10 @@ public class change : MonoBehaviour
     public void BodyChangeTrue()
     {
         body_flag = true;
-        bodySprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        bodyarmRSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        bodyarmLSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
-        bodywestSprite.GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
+        bodySprite.color = new Color32(255, 255, 255, 255);
+        bodyarmRSprite.color = new Color32(255, 255, 255, 255);
+        bodyarmLSprite.color = new Color32(255, 255, 255, 255);
+        bodywestSprite.color = new Color32(255, 255, 255, 255);
 
         bodySprite.sprite = body[d];
         bodyarmRSprite.sprite = bodyarmR[d];
@@ -1868,10 +1868,10 @@ public class change : MonoBehaviour
     {
         body_flag = false;
 
-        bodySprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        bodyarmRSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        bodyarmLSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
-        bodywestSprite.GetComponent<SpriteRenderer>().color = new Color32(0, 0, 0, 255);
+        bodySprite.color = new Color32(0, 0, 0, 255);
+        bodyarmRSprite.color = new Color32(0, 0, 0, 255);
+        bodyarmLSprite.color = new Color32(0, 0, 0, 255);
+        bodywestSprite.color = new Color32(0, 0, 0, 255);
 
         bodySprite.sprite = body[d];
         bodyarmRSprite.sprite = bodyarmR[d];
