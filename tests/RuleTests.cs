@@ -1,4 +1,4 @@
-// The rules that the jobs rest on: combo tiers, gauge, rewards, gacha, letterbox and ZombiA's hits.
+// The rules that the game's features rest on: combo tiers, gauge, rewards, gacha, letterbox and ZombiA's hits.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,11 +1,11 @@
-// One test a job of the plan, through the scenes that the start builds.
+// One test for each thing the game does, played through the scenes that the start builds.
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests : GameTest
+public class FeatureTests : GameTest
 {
     [Fact]
     public void EachScene_StartsAndRuns_WithNoError()
